@@ -125,7 +125,8 @@ namespace Chameleon_Branding_Player
             toolStripStatusLabelIP.Text = Utilities.GetMyIPaddress();
 
             // for drag drop, we need apartment state of single threaded
-            Thread.CurrentThread.SetApartmentState(ApartmentState.STA);
+            if (Thread.CurrentThread.GetApartmentState() != ApartmentState.STA)
+                Thread.CurrentThread.SetApartmentState(ApartmentState.STA);
 
             // open prefs file and get interesting info
             Globals.ReadPreferences();
@@ -977,7 +978,7 @@ namespace Chameleon_Branding_Player
         /// <summary>
         /// Get the timezone difference for the given timezone.
         /// </summary>
-        private int TimeZoneDiff(String timeZone)
+        public static int TimeZoneDiff(String timeZone)
         {
             // The result is minutes to add to the machine's local time to get the channel zone's
             // time. It is the zone's current UTC offset minus the local one. Example: local UTC+1
@@ -1629,6 +1630,8 @@ namespace Chameleon_Branding_Player
         /// </summary>
         private void timerAgentStatus_Tick(object sender, EventArgs e)
         {
+            if (agentStatus != null)
+                agentStatus.HeartBeat(true, "Player Active", 5);
         }// timerAgentStatus_Tick()
         #endregion Agent Heartbeat
 
@@ -1650,6 +1653,7 @@ namespace Chameleon_Branding_Player
         {
             if (new FormTriggersPrefs().ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
+                UpdateTriggers();
                 if (Globals.formTriggersShowing)
                 {
                     Globals.formTriggers.UpdateGrid();
