@@ -963,7 +963,7 @@ namespace Chameleon_Branding_Player
         /// </summary>
         private void openLogsDirectoryToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start("explorer.exe", Directory.CreateDirectory(Application.CommonAppDataPath).Parent.FullName + @"\logs");
+            Process.Start("explorer.exe", Path.Combine(Directory.CreateDirectory(Application.CommonAppDataPath).Parent.FullName, "logs"));
         }
 
         /// <summary>
