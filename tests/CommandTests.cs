@@ -225,14 +225,14 @@ namespace Chameleon_Branding_Player.Tests
 
                 h.OnDialog = dialog =>
                 {
-                    Harness.Control<TextBox>(dialog, "textBoxAssetOn").Text = "PLAY #";
+                    Harness.Control<TextBox>(dialog, "textBoxAssetOn").Text = "PLAY # KEY %";
                     Harness.Control<Button>(dialog, "btnOK").PerformClick();
                 };
                 h.Click("triggerPreferencesToolStripMenuItem");
-                Assert.Contains("PLAY #", formats());
+                Assert.Contains("PLAY # KEY %", formats());
 
-                Harness.Send(channel.triggerPort, "PLAY Station Bug");
-                program.WaitFor("show", "Station Bug");
+                Harness.Send(channel.triggerPort, "PLAY Station Bug KEY R7");
+                Assert.Equal("R7", (string)program.WaitFor("show", "Station Bug")["reconkey"]);
             });
         }
     }
