@@ -5,4 +5,4 @@ cd "$(dirname "$0")"
 db/setup.sh
 dotnet build src/BrandingPlayer.csproj -c Release -nologo -v q -clp:ErrorsOnly
 echo "Flow address for the preferences: file://$PWD/stubs/flow.json"
-PATH="$PWD/stubs/bin:$PATH" exec mono src/bin/Release/net48/BrandingPlayer.exe
+PATH="$PWD/stubs/path:$PATH" exec mono src/bin/Release/net48/BrandingPlayer.exe

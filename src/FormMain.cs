@@ -1446,9 +1446,9 @@ namespace Chameleon_Branding_Player
 
             // Set to shutdown mode to allow the application to exit.
             this.shutdown = true;
-            // shutdown is set first so FormMain_Closing, raised by Application.Exit, lets the
-            // close go through.
-            Application.Exit();
+            // shutdown is set first so FormMain_Closing lets the close go through, and the close
+            // runs FormMain_FormClosed as File > Exit does.
+            this.Close();
         }
 
         /// <summary>

@@ -369,8 +369,14 @@ namespace Telerik.WinControls.UI
         }
     }
 
+    /// <summary>A button; it grows to fit its label, which Mono draws only when it fits.</summary>
     public class RadButton : Button, ISupportInitialize
     {
+        public RadButton()
+        {
+            AutoSize = true;
+        }
+
         public void BeginInit()
         {
         }

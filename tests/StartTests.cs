@@ -167,7 +167,8 @@ namespace Chameleon_Branding_Player.Tests
         {
             Harness.Run(h =>
             {
-                h.Channel("Global", "News");
+                Renderer program = h.Renderer();
+                h.Channel("Global", "News", program);
                 h.Preferences["useSystemTray"] = true;
                 h.Start();
                 Assert.True(Harness.Pump(() => !h.Form.Visible, 5));
@@ -179,10 +180,13 @@ namespace Chameleon_Branding_Player.Tests
                 Assert.False(h.Form.Visible);
                 Assert.False(h.Form.IsDisposed);
 
+                File.Delete(Globals.channelsFile);
                 h.MessageBoxAnswer = DialogResult.Yes;
                 tray.Items["mnuShutdown"].PerformClick();
                 Assert.True(Harness.Pump(() => h.Form.IsDisposed, 5));
                 Assert.Single(h.MessageBoxes);
+                Assert.Equal("News", (string)JArray.Parse(File.ReadAllText(Globals.channelsFile)).Single()["channel"]);
+                program.WaitFor("hideall");
             });
         }
     }
