@@ -33,8 +33,10 @@ namespace Chameleon_Branding_Player.Tests
                 h.Channel("East", "Movies", program, preview);
                 h.Start();
 
+                string before = DateTime.Now.ToString("HH:mm");
                 Harness.Send(h.Ports[3], "<Station Bug>; [Promo Snipe] ;<No Such Asset>");
                 JObject bug = program.WaitFor("show", "Station Bug");
+                string after = DateTime.Now.ToString("HH:mm");
                 Assert.True((bool)bug["bug"]);
                 Assert.Equal("BugScene", (string)bug["scene"]);
                 JObject tags = (JObject)bug["tags"];
@@ -44,7 +46,7 @@ namespace Chameleon_Branding_Player.Tests
                 Assert.Equal("Tonight only", (string)tags["synopsis"]["value"]);   // explicit over episode
                 Assert.Equal("TV-14", (string)tags["rating"]["value"]);
                 Assert.Null(tags["extra"]);
-                Assert.Equal(DateTime.Now.ToString("HH:mm"), (string)tags["time"]["value"]);
+                Assert.Contains((string)tags["time"]["value"], new[] { before, after });
 
                 JObject snipe = preview.WaitFor("show", "Promo Snipe");
                 Assert.False((bool)snipe["bug"]);
@@ -53,7 +55,8 @@ namespace Chameleon_Branding_Player.Tests
                 Harness.Send(h.Ports[3], "</Station Bug>");
                 program.WaitFor("hide", "Station Bug");
                 Assert.DoesNotContain(program.Received.Concat(preview.Received), m => (string)m["name"] == "No Such Asset");
-                Assert.Equal(new[] { "show", "hide" }, program.Received.Select(m => (string)m["action"]));
+                // an update of the bug's time when a minute turns meanwhile is right
+                Assert.Equal(new[] { "show", "hide" }, program.Received.Select(m => (string)m["action"]).Where(a => a != "update"));
             });
         }
 

@@ -365,9 +365,9 @@ namespace Chameleon_Branding_Player.Tests
                     new Thread(() => Read(client)) { IsBackground = true }.Start();
                 }
             }
-            catch (SocketException)
+            catch (Exception ex) when (ex is SocketException || ex is InvalidOperationException)
             {
-                // stopped
+                // stopped, before or while accepting (ObjectDisposedException is an InvalidOperationException)
             }
         }
 
@@ -383,9 +383,9 @@ namespace Chameleon_Branding_Player.Tests
                             received.Add(JObject.Parse(line));
                 }
             }
-            catch (IOException)
+            catch (Exception ex) when (ex is IOException || ex is ObjectDisposedException)
             {
-                // closed
+                // closed, or disposed by Dispose while reading
             }
         }
 
