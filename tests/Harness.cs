@@ -383,9 +383,9 @@ namespace Chameleon_Branding_Player.Tests
                             received.Add(JObject.Parse(line));
                 }
             }
-            catch (Exception ex) when (ex is IOException || ex is ObjectDisposedException)
+            catch (Exception ex) when (ex is IOException || ex is InvalidOperationException)
             {
-                // closed, or disposed by Dispose while reading
+                // closed, or closed by Dispose before or while reading (ObjectDisposedException is an InvalidOperationException)
             }
         }
 
