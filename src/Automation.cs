@@ -71,6 +71,8 @@ namespace Chameleon_Branding_Player
                             this.serverAutomation.Stop();
                         }
 
+                        // The constructor may have added the handler already; it is added once.
+                        this.serverAutomation.Connected -= new EventHandler<ConnectionEventArgs>(this.serverAutomation_Connected);
                         this.serverAutomation.Connected += new EventHandler<ConnectionEventArgs>(this.serverAutomation_Connected);
                         this.serverAutomation.Start(this.channel.triggerPort);
                     }
@@ -81,6 +83,8 @@ namespace Chameleon_Branding_Player
                             this.clientAutomation.Close();
                         }
 
+                        // The last timer stops, so only the new one ticks.
+                        this.timer?.Dispose();
                         this.timer = new Timer();
                         this.timer.Interval = 2 * 60 * 1000;
                         this.timer.Tick += new EventHandler(this.timerIPConnect_Tick);

@@ -1259,7 +1259,7 @@ namespace Chameleon_Branding_Player
 
             // See if there is an asset that needs to start
             // NOTE: only check on the 7th second to give time for sub timers to update.
-            if ((now.Second == 7) && (now.Minute % 30 == 29) && !bgWorkerGetProgramSchedule.IsBusy)
+            if ((now.Second == 7) && (now.Minute % 30 == 29) && !bgWorkerGetProgramSchedule.IsBusy && !bgWorkerGetProgramScheduleNow.IsBusy)
                 bgWorkerGetProgramSchedule.RunWorkerAsync();
 
             // For each channel vs. active clips:
@@ -1829,10 +1829,10 @@ namespace Chameleon_Branding_Player
             // preload the ratings table
             Dictionary<int, Rating> ratingDictionary = new Dictionary<int, Rating>();
 
-            // clear out the data store
-            tempShows.Clear();
-            tempEpisodeTags.Clear();
-            tempProgramTags.Clear();
+            // start a new data store; the last one may be the live one that the UI thread reads
+            tempShows = new Dictionary<string, List<Show>>();
+            tempEpisodeTags = new Dictionary<int, Dictionary<string, DynamicTag>>();
+            tempProgramTags = new Dictionary<int, Dictionary<string, DynamicTag>>();
 
 
             // read the rating table
@@ -2196,12 +2196,12 @@ namespace Chameleon_Branding_Player
             dbCommandAssets7.Parameters.AddWithValue("@now", DateTime.Now);
             dbCommandAssets7.Prepare();
 
-            // clear out the data store
-            tempAssets.Clear();
-            tempBugs.Clear();
-            tempSnipes.Clear();
+            // start a new data store; the last one may be the live one that the UI thread reads
+            tempAssets = new Dictionary<string, Dictionary<string, Asset>>();
+            tempBugs = new Dictionary<string, List<ScheduledAsset>>();
+            tempSnipes = new Dictionary<string, List<ScheduledAsset>>();
             tempChannelTags.Clear();
-            tempSegments.Clear();
+            tempSegments = new Dictionary<string, List<Segment>>();
 
             // for each channel, read the assets, asset_tags, and then the schedule
             foreach (KeyValuePair<string, Channel> keyValuePair in Globals.dictChannels)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using Telerik.WinControls.UI;
@@ -67,9 +68,12 @@ namespace Chameleon_Branding_Player.Tests
                 Assert.Contains("Station Bug", names());
 
                 Harness.Execute("INSERT INTO named_asset (ID, assetID, name, description, isBug, allChannels) VALUES (9, 1, 'Weather Bug', 'New', 1, 1)");
+                Dictionary<string, Dictionary<string, Asset>> live = Globals.assets;
                 h.Click("refreshAssetsToolStripMenuItem");
                 Assert.True(Harness.Pump(() => names().Contains("Weather Bug")));
                 Assert.True(Globals.assets["Global:News"]["Weather Bug"].isBug);
+                // the refresh builds new collections and leaves the live ones to the UI thread
+                Assert.DoesNotContain("Weather Bug", live["Global:News"].Keys);
             });
         }
 
@@ -87,9 +91,11 @@ namespace Chameleon_Branding_Player.Tests
                 Assert.Equal(new[] { "East:Movies|Classic Cinema|The Long Road|TV-14", "East:Movies|Night Feature||TV-PG" }, rows());
 
                 Harness.Execute("INSERT INTO program_schedule (channelID, programID, isLive, `start`, `end`) VALUES (3, 1, 1, NOW() + INTERVAL 2 HOUR, NOW() + INTERVAL 3 HOUR)");
+                Dictionary<string, List<Show>> live = Globals.channelShows;
                 h.Click("refreshProgramScheduleToolStripMenuItem");
                 Assert.True(Harness.Pump(() => rows().Length == 3));
                 Assert.Equal("East:Movies|Evening News||", rows()[2]);
+                Assert.Equal(2, live["East:Movies"].Count);
             });
         }
 
