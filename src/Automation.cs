@@ -176,7 +176,7 @@ namespace Chameleon_Branding_Player
 
         private void DoTrigger(string command)
         {
-            Globals.formMain.BeginInvoke(new EventHandler(delegate (object oo, EventArgs ee)
+            Globals.formMain.BeginInvoke(new EventHandler(delegate (object sender, EventArgs e)
             {
                 this.channel.cg.DoTrigger(command);
             }));

@@ -106,7 +106,7 @@ namespace Chameleon_Branding_Player
             this.toolStripStatusLabelCheckForUpdates.Name = "toolStripStatusLabelCheckForUpdates";
             this.toolStripStatusLabelCheckForUpdates.Size = new System.Drawing.Size(0, 17);
             this.toolStripStatusLabelCheckForUpdates.ToolTipText = "Click to download";
-            this.toolStripStatusLabelCheckForUpdates.Click += new System.EventHandler(this.toolStripStatusLabel1_Click);
+            this.toolStripStatusLabelCheckForUpdates.Click += new System.EventHandler(this.toolStripStatusLabelCheckForUpdates_Click);
             // 
             // toolStripStatusLabelIP
             // 

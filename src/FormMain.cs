@@ -295,7 +295,6 @@ namespace Chameleon_Branding_Player
                     }
 
                     // Add the channels in the groups the user has access to -----------------------
-                    int numberOfGroups = hubIDs.Count;
                     // Get info for each group
                     foreach (KeyValuePair<string, int> keyValuePair in hubIDs)
                     {
@@ -1014,14 +1013,14 @@ namespace Chameleon_Branding_Player
             // comparison lets only the first tick of each new wall-clock second through, so
             // everything after it runs once per second. The exact-second checks further down
             // depend on this: second 0, second 7, and the segment and snipe matches.
-            DateTime now2 = DateTime.Now;
+            DateTime tickTime = DateTime.Now;
 
             // timecode this time instant (rounded to a second) is the same as last time
-            if (now2.ToString("HH:mm:ss") == now.ToString("HH:mm:ss"))
+            if (tickTime.ToString("HH:mm:ss") == now.ToString("HH:mm:ss"))
             {
                 return;
             }
-            now = now2;
+            now = tickTime;
 
             // loop thru & update the grid's timecode values ---------------
             for (int i = 0; i < gridChannels.Rows.Count; i++)
@@ -1045,21 +1044,21 @@ namespace Chameleon_Branding_Player
                         if (!Globals.segments.ContainsKey(keyValuePair.Key) || Globals.segments[keyValuePair.Key].Count == 0)
                             continue;   // Skip channels that don't have a segment
                         int seg_timeAdjust = keyValuePair.Value.timeAdjust + TimeZoneDiff(keyValuePair.Value.timeZone);
-                        DateTime now1 = now.AddMinutes(seg_timeAdjust);
+                        DateTime channelNow = now.AddMinutes(seg_timeAdjust);
                         // Both sides are truncated to whole seconds so stray milliseconds cannot
                         // move the boundary.
-                        DateTime checkTime = new DateTime(now1.Year, now1.Month, now1.Day, now1.Hour, now1.Minute, now1.Second);  // Remove milliseconds for comparison
+                        DateTime checkTime = new DateTime(channelNow.Year, channelNow.Month, channelNow.Day, channelNow.Hour, channelNow.Minute, channelNow.Second);  // Remove milliseconds for comparison
 
                         Segment currSegment = Globals.segments[keyValuePair.Key][0];
-                        DateTime start1 = new DateTime(currSegment.start.Year, currSegment.start.Month, currSegment.start.Day, currSegment.start.Hour, currSegment.start.Minute, currSegment.start.Second);
-                        DateTime end1 = new DateTime(currSegment.end.Year, currSegment.end.Month, currSegment.end.Day, currSegment.end.Hour, currSegment.end.Minute, currSegment.end.Second);
+                        DateTime segmentStart = new DateTime(currSegment.start.Year, currSegment.start.Month, currSegment.start.Day, currSegment.start.Hour, currSegment.start.Minute, currSegment.start.Second);
+                        DateTime segmentEnd = new DateTime(currSegment.end.Year, currSegment.end.Month, currSegment.end.Day, currSegment.end.Hour, currSegment.end.Minute, currSegment.end.Second);
 
                         // Only the first segment is checked, which is the earliest-starting one
                         // whose end was not yet past at the last asset read. Example with
                         // segmentDiff 5 and a segment from 10:00:00 to 10:30:00: the channel
                         // counts as inside from 10:00:05 up to, but not including, 10:29:55
                         // channel time.
-                        if (checkTime >= start1.AddSeconds(Globals.segmentDiff) && checkTime < end1.AddSeconds(-Globals.segmentDiff))
+                        if (checkTime >= segmentStart.AddSeconds(Globals.segmentDiff) && checkTime < segmentEnd.AddSeconds(-Globals.segmentDiff))
                         {
                             // Now check how short the segment is. If it is less than a minute, then it is leader or trailer, and therefore not a valid segment
                             TimeSpan duration = currSegment.end - currSegment.start;
@@ -1079,9 +1078,9 @@ namespace Chameleon_Branding_Player
                                 // and loses no entries after FormMain_Load builds the grid. The
                                 // same counting is used in every on-air and off-air branch below.
                                 int gridIndex = 0;
-                                foreach (KeyValuePair<string, Channel> keyValuePair1 in Globals.dictChannels)
+                                foreach (KeyValuePair<string, Channel> rowPair in Globals.dictChannels)
                                 {
-                                    if (keyValuePair1.Key == keyValuePair.Key)
+                                    if (rowPair.Key == keyValuePair.Key)
                                         gridChannels.Rows[gridIndex].Cells[3].Value = true;
                                     gridIndex++;
                                 }
@@ -1107,9 +1106,9 @@ namespace Chameleon_Branding_Player
                                 scheduledAsset.taken = false;
                             }
                             int gridIndex = 0;
-                            foreach (KeyValuePair<string, Channel> keyValuePair1 in Globals.dictChannels)
+                            foreach (KeyValuePair<string, Channel> rowPair in Globals.dictChannels)
                             {
-                                if (keyValuePair1.Key == keyValuePair.Key)
+                                if (rowPair.Key == keyValuePair.Key)
                                     gridChannels.Rows[gridIndex].Cells[3].Value = false;
                                 gridIndex++;
                             }
@@ -1129,7 +1128,7 @@ namespace Chameleon_Branding_Player
                         if (!Globals.segments.ContainsKey(keyValuePair.Key) || Globals.segments[keyValuePair.Key].Count == 0)
                             continue;   // Skip channels that don't have a segment
                         int seg_timeAdjust = keyValuePair.Value.timeAdjust + TimeZoneDiff(keyValuePair.Value.timeZone);
-                        DateTime now1 = now.AddMinutes(seg_timeAdjust);
+                        DateTime channelNow = now.AddMinutes(seg_timeAdjust);
 
                         // Segments arrive ordered by start, at most ten per channel from
                         // GetAssets. The loop stops at the first segment whose shifted start is
@@ -1149,7 +1148,7 @@ namespace Chameleon_Branding_Player
                             // time must match to the second. The change happens only on the tick
                             // that lands in that exact second. After the first tick, the channel's
                             // state changes only at these boundaries and by hand.
-                            if (checkTime.ToString("s") == now1.ToString("s"))
+                            if (checkTime.ToString("s") == channelNow.ToString("s"))
                             {
                                 // Turn it on-air if it is not already
                                 if (keyValuePair.Value.onair)
@@ -1157,9 +1156,9 @@ namespace Chameleon_Branding_Player
 
                                 Globals.dictChannels[keyValuePair.Key].onair = true;
                                 int gridIndex = 0;
-                                foreach (KeyValuePair<string, Channel> keyValuePair1 in Globals.dictChannels)
+                                foreach (KeyValuePair<string, Channel> rowPair in Globals.dictChannels)
                                 {
-                                    if (keyValuePair1.Key == keyValuePair.Key)
+                                    if (rowPair.Key == keyValuePair.Key)
                                         gridChannels.Rows[gridIndex].Cells[3].Value = true;
                                     gridIndex++;
                                 }
@@ -1171,7 +1170,7 @@ namespace Chameleon_Branding_Player
                             // The off-air point is segmentDiff seconds before the segment's end.
                             // Example with segmentDiff 5: a segment ending 10:30:00 takes the
                             // channel off air at 10:29:55 channel time.
-                            if (checkTime.ToString("s") == now1.ToString("s"))
+                            if (checkTime.ToString("s") == channelNow.ToString("s"))
                             {
                                 // If it is not on air, no need to turn it off
                                 if (!keyValuePair.Value.onair)
@@ -1189,9 +1188,9 @@ namespace Chameleon_Branding_Player
                                     scheduledAsset.taken = false;
                                 }
                                 int gridIndex = 0;
-                                foreach (KeyValuePair<string, Channel> keyValuePair1 in Globals.dictChannels)
+                                foreach (KeyValuePair<string, Channel> rowPair in Globals.dictChannels)
                                 {
-                                    if (keyValuePair1.Key == keyValuePair.Key)
+                                    if (rowPair.Key == keyValuePair.Key)
                                         gridChannels.Rows[gridIndex].Cells[3].Value = false;
                                     gridIndex++;
                                 }
@@ -1199,7 +1198,7 @@ namespace Chameleon_Branding_Player
                                 break;
                             }
                             // If we are past the last segment, we need do to nothing
-                            if (segment.start.AddSeconds(Globals.segmentDiff) > now1)
+                            if (segment.start.AddSeconds(Globals.segmentDiff) > channelNow)
                                 break;
                         }
                     }
@@ -1276,7 +1275,7 @@ namespace Chameleon_Branding_Player
                         // off air keep taken false, so their assets show again once they return.
                         int timeAdjust = keyValuePair.Value.timeAdjust;     //Issue 240
                         timeAdjust += TimeZoneDiff(keyValuePair.Value.timeZone);
-                        DateTime now1 = now.AddMinutes(timeAdjust);
+                        DateTime channelNow = now.AddMinutes(timeAdjust);
 
                         // check bugs
                         if (Globals.bugs.ContainsKey(keyValuePair.Key))
@@ -1289,7 +1288,7 @@ namespace Chameleon_Branding_Player
                                     // A bug is shown once when channel time enters [start, end).
                                     // taken stops ShowBug from repeating on every second of the
                                     // window.
-                                    if (now1 >= scheduledAsset.start && now1 < scheduledAsset.end)
+                                    if (channelNow >= scheduledAsset.start && channelNow < scheduledAsset.end)
                                     {
                                         if (!scheduledAsset.taken)
                                         {
@@ -1314,7 +1313,7 @@ namespace Chameleon_Branding_Player
                                 // the last asset read. taken is set before the asset lookup, so a
                                 // snipe whose asset is missing still counts as fired and is not
                                 // retried.
-                                if (scheduledAsset.taken == false && now1.Minute == scheduledAsset.start.Minute && now1.Second == scheduledAsset.start.Second)
+                                if (scheduledAsset.taken == false && channelNow.Minute == scheduledAsset.start.Minute && channelNow.Second == scheduledAsset.start.Second)
                                 {
                                     scheduledAsset.taken = true;
                                     Asset asset;
@@ -1525,7 +1524,7 @@ namespace Chameleon_Branding_Player
         /// <summary>
         /// Open the download page when update is available
         /// </summary>
-        private void toolStripStatusLabel1_Click(object sender, EventArgs e)
+        private void toolStripStatusLabelCheckForUpdates_Click(object sender, EventArgs e)
         {
             if (toolStripStatusLabelCheckForUpdates.IsLink)
             {
@@ -1867,16 +1866,16 @@ namespace Chameleon_Branding_Player
                     // create a local program list
                     List<Show> channelPrograms = new List<Show>();
                     // add listings for the next 24 hours
-                    DateTime nowDate1 = DateTime.Now.AddMinutes(adjust);
+                    DateTime windowStart = DateTime.Now.AddMinutes(adjust);
                     // Example: adjust 1, timeAdjust 90 and zone difference -360 give machine time
                     // minus 269 minutes as the window start.
-                    nowDate1 = nowDate1.AddMinutes(keyValuePair.Value.timeAdjust + TimeZoneDiff(keyValuePair.Value.timeZone));
-                    DateTime nowDate2 = nowDate1.AddHours(24);
+                    windowStart = windowStart.AddMinutes(keyValuePair.Value.timeAdjust + TimeZoneDiff(keyValuePair.Value.timeZone));
+                    DateTime windowEnd = windowStart.AddHours(24);
 
                     // read programs
                     dbCommandPrograms1.Parameters["@channelID"].Value = keyValuePair.Value.ID;
-                    dbCommandPrograms1.Parameters["@date1"].Value = nowDate1.ToString(MYSQL_DATETIME_FORMAT);
-                    dbCommandPrograms1.Parameters["@date2"].Value = nowDate2.ToString(MYSQL_DATETIME_FORMAT);
+                    dbCommandPrograms1.Parameters["@date1"].Value = windowStart.ToString(MYSQL_DATETIME_FORMAT);
+                    dbCommandPrograms1.Parameters["@date2"].Value = windowEnd.ToString(MYSQL_DATETIME_FORMAT);
                     using (MySqlDataReader readerProgram = dbCommandPrograms1.ExecuteReader())
                     {
                         while (readerProgram.Read())
@@ -2209,7 +2208,7 @@ namespace Chameleon_Branding_Player
                 // Get local time from channel
                 int tzDiff = TimeZoneDiff(keyValuePair.Value.timeZone);
                 int timeAdjust = keyValuePair.Value.timeAdjust + tzDiff;
-                DateTime now1 = DateTime.Now.AddMinutes(timeAdjust);
+                DateTime channelNow = DateTime.Now.AddMinutes(timeAdjust);
 
 
                 // read in the segment segment for this channel
@@ -2218,17 +2217,17 @@ namespace Chameleon_Branding_Player
                     dbCommandAssets7.Parameters["@id"].Value = keyValuePair.Value.ID;
                     // Segment times in the table are compared in the channel's local time, not the
                     // machine's.
-                    dbCommandAssets7.Parameters["@now"].Value = now1;   // This is the local time the player needs
+                    dbCommandAssets7.Parameters["@now"].Value = channelNow;   // This is the local time the player needs
 
-                    using (MySqlDataReader readerTag = dbCommandAssets7.ExecuteReader())
+                    using (MySqlDataReader readerSegment = dbCommandAssets7.ExecuteReader())
                     {
-                        while (readerTag.Read())
+                        while (readerSegment.Read())
                         {
                             // Add new segment
                             Segment segment = new Segment();
 
-                            segment.start = readerTag.GetDateTime(0);
-                            segment.end = readerTag.GetDateTime(1);
+                            segment.start = readerSegment.GetDateTime(0);
+                            segment.end = readerSegment.GetDateTime(1);
 
                             if (!tempSegments.ContainsKey(keyValuePair.Key))
                                 tempSegments.Add(keyValuePair.Key, new List<Segment>());
@@ -2430,18 +2429,18 @@ namespace Chameleon_Branding_Player
                     dbCommandAssets2.Parameters["@date2"].Value = DateTime.Now.AddMinutes(keyValuePair.Value.timeAdjust + tzDiff + 6).ToString(MYSQL_DATETIME_FORMAT);                                         // add 6 min since assets cannot be longer than 5 mins
 
                     // read bugs
-                    using (MySqlDataReader readerTag = dbCommandAssets2.ExecuteReader())
+                    using (MySqlDataReader readerBug = dbCommandAssets2.ExecuteReader())
                     {
-                        while (readerTag.Read())
+                        while (readerBug.Read())
                         {
                             // Add new asset
                             ScheduledAsset scheduledAsset = new ScheduledAsset();
 
-                            scheduledAsset.asset = readerTag.GetString(0);
-                            scheduledAsset.start = readerTag.GetDateTime(1);
-                            scheduledAsset.end = readerTag.GetDateTime(2);
-                            if (!readerTag.IsDBNull(3))
-                                scheduledAsset.reconkey = readerTag.GetString(3);
+                            scheduledAsset.asset = readerBug.GetString(0);
+                            scheduledAsset.start = readerBug.GetDateTime(1);
+                            scheduledAsset.end = readerBug.GetDateTime(2);
+                            if (!readerBug.IsDBNull(3))
+                                scheduledAsset.reconkey = readerBug.GetString(3);
 
                             tempBugs[keyValuePair.Key].Add(scheduledAsset);
                         }
@@ -2455,17 +2454,17 @@ namespace Chameleon_Branding_Player
                     dbCommandAssets3.Parameters["@date1"].Value = DateTime.Now.AddMinutes(keyValuePair.Value.timeAdjust + tzDiff).ToString(MYSQL_DATETIME_FORMAT);                                              // start value is earlier than now
                     dbCommandAssets3.Parameters["@date2"].Value = DateTime.Now.AddMinutes(keyValuePair.Value.timeAdjust + tzDiff + 6).ToString(MYSQL_DATETIME_FORMAT);                                         // add 6 min since assets cannot be longer than 5 mins
 
-                    using (MySqlDataReader readerTag = dbCommandAssets3.ExecuteReader())
+                    using (MySqlDataReader readerSnipe = dbCommandAssets3.ExecuteReader())
                     {
-                        while (readerTag.Read())
+                        while (readerSnipe.Read())
                         {
                             // Add new asset
                             ScheduledAsset scheduledAsset = new ScheduledAsset();
 
-                            scheduledAsset.asset = readerTag.GetString(0);
-                            scheduledAsset.start = readerTag.GetDateTime(1);
-                            if (!readerTag.IsDBNull(2))
-                                scheduledAsset.reconkey = readerTag.GetString(2);
+                            scheduledAsset.asset = readerSnipe.GetString(0);
+                            scheduledAsset.start = readerSnipe.GetDateTime(1);
+                            if (!readerSnipe.IsDBNull(2))
+                                scheduledAsset.reconkey = readerSnipe.GetString(2);
 
                             tempSnipes[keyValuePair.Key].Add(scheduledAsset);
                         }
