@@ -54,19 +54,19 @@ namespace Chameleon_Branding_Player
         private MySqlConnection dbConnPrograms;
 
         private MySqlCommand dbCommand;
-        private MySqlCommand dbCommandAssets1;
-        private MySqlCommand dbCommandAssets2;
-        private MySqlCommand dbCommandAssets3;
-        private MySqlCommand dbCommandAssets4;
-        private MySqlCommand dbCommandAssets5;
-        private MySqlCommand dbCommandAssets6;
-        private MySqlCommand dbCommandAssets7;
+        private MySqlCommand dbCommandChannelAssets;
+        private MySqlCommand dbCommandBugSchedule;
+        private MySqlCommand dbCommandSnipeSchedule;
+        private MySqlCommand dbCommandExplicitTags;
+        private MySqlCommand dbCommandImplicitTags;
+        private MySqlCommand dbCommandChannelTags;
+        private MySqlCommand dbCommandSegments;
         private MySqlCommand dbCommandPrograms;
-        private MySqlCommand dbCommandPrograms1;
-        private MySqlCommand dbCommandPrograms2;
-        private MySqlCommand dbCommandPrograms3;
-        private MySqlCommand dbCommandPrograms4;
-        private MySqlCommand dbCommandPrograms5;
+        private MySqlCommand dbCommandProgramSchedule;
+        private MySqlCommand dbCommandProgram;
+        private MySqlCommand dbCommandProgramTags;
+        private MySqlCommand dbCommandEpisode;
+        private MySqlCommand dbCommandEpisodeTags;
 
         /// <summary>
         /// Local data store of show data to avoid locking 
@@ -1545,7 +1545,7 @@ namespace Chameleon_Branding_Player
         /// </summary>
         private void refreshProgramScheduleToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Both schedule workers call GetPrograms, which shares the dbCommandPrograms fields,
+            // Both schedule workers call GetPrograms, which shares the program command fields,
             // the programs connection and the temp dictionaries. Only one may run at a time.
             if (!bgWorkerGetProgramScheduleNow.IsBusy && !bgWorkerGetProgramSchedule.IsBusy)
                 bgWorkerGetProgramScheduleNow.RunWorkerAsync();
@@ -1799,31 +1799,31 @@ namespace Chameleon_Branding_Player
 
             // Shows are those whose end falls between channel local now and 24 hours later,
             // ordered by start. A show that started before now but has not ended is included.
-            dbCommandPrograms1 = new MySqlCommand("SELECT programID, episodeID, ratingID, isLive, `start`, `end` FROM program_schedule WHERE channelID=@channelID AND `end` BETWEEN @date1 AND @date2 ORDER BY `start`",
+            dbCommandProgramSchedule = new MySqlCommand("SELECT programID, episodeID, ratingID, isLive, `start`, `end` FROM program_schedule WHERE channelID=@channelID AND `end` BETWEEN @date1 AND @date2 ORDER BY `start`",
                                                   dbConnPrograms);
-            dbCommandPrograms1.Parameters.AddWithValue("@channelID", 0);
-            dbCommandPrograms1.Parameters.AddWithValue("@date1", string.Empty);
-            dbCommandPrograms1.Parameters.AddWithValue("@date2", string.Empty);
+            dbCommandProgramSchedule.Parameters.AddWithValue("@channelID", 0);
+            dbCommandProgramSchedule.Parameters.AddWithValue("@date1", string.Empty);
+            dbCommandProgramSchedule.Parameters.AddWithValue("@date2", string.Empty);
             // The commands must be prepared on an open connection, which is why DBConnectPrograms
             // runs first. The placeholder values only fix the parameter names; each channel and
             // show sets the real values.
-            dbCommandPrograms1.Prepare();
+            dbCommandProgramSchedule.Prepare();
 
-            dbCommandPrograms2 = new MySqlCommand("SELECT name, nameShort, hashtag, synopsis, firstAired, url FROM program WHERE ID=@id", dbConnPrograms);
-            dbCommandPrograms2.Parameters.AddWithValue("@id", 0);
-            dbCommandPrograms2.Prepare();
+            dbCommandProgram = new MySqlCommand("SELECT name, nameShort, hashtag, synopsis, firstAired, url FROM program WHERE ID=@id", dbConnPrograms);
+            dbCommandProgram.Parameters.AddWithValue("@id", 0);
+            dbCommandProgram.Prepare();
 
-            dbCommandPrograms3 = new MySqlCommand("SELECT * FROM program_tag WHERE programID=@id", dbConnPrograms);
-            dbCommandPrograms3.Parameters.AddWithValue("@id", 0);
-            dbCommandPrograms3.Prepare();
+            dbCommandProgramTags = new MySqlCommand("SELECT * FROM program_tag WHERE programID=@id", dbConnPrograms);
+            dbCommandProgramTags.Parameters.AddWithValue("@id", 0);
+            dbCommandProgramTags.Prepare();
 
-            dbCommandPrograms4 = new MySqlCommand("SELECT name, seasonNumber, number, synopsis, firstAired, url FROM program_episode WHERE ID=@id", dbConnPrograms);
-            dbCommandPrograms4.Parameters.AddWithValue("@id", 0);
-            dbCommandPrograms4.Prepare();
+            dbCommandEpisode = new MySqlCommand("SELECT name, seasonNumber, number, synopsis, firstAired, url FROM program_episode WHERE ID=@id", dbConnPrograms);
+            dbCommandEpisode.Parameters.AddWithValue("@id", 0);
+            dbCommandEpisode.Prepare();
 
-            dbCommandPrograms5 = new MySqlCommand("SELECT * FROM program_episode_tag WHERE episodeID=@id", dbConnPrograms);
-            dbCommandPrograms5.Parameters.AddWithValue("@id", 0);
-            dbCommandPrograms5.Prepare();
+            dbCommandEpisodeTags = new MySqlCommand("SELECT * FROM program_episode_tag WHERE episodeID=@id", dbConnPrograms);
+            dbCommandEpisodeTags.Parameters.AddWithValue("@id", 0);
+            dbCommandEpisodeTags.Prepare();
 
             // preload the ratings table
             Dictionary<int, Rating> ratingDictionary = new Dictionary<int, Rating>();
@@ -1873,10 +1873,10 @@ namespace Chameleon_Branding_Player
                     DateTime windowEnd = windowStart.AddHours(24);
 
                     // read programs
-                    dbCommandPrograms1.Parameters["@channelID"].Value = keyValuePair.Value.ID;
-                    dbCommandPrograms1.Parameters["@date1"].Value = windowStart.ToString(MYSQL_DATETIME_FORMAT);
-                    dbCommandPrograms1.Parameters["@date2"].Value = windowEnd.ToString(MYSQL_DATETIME_FORMAT);
-                    using (MySqlDataReader readerProgram = dbCommandPrograms1.ExecuteReader())
+                    dbCommandProgramSchedule.Parameters["@channelID"].Value = keyValuePair.Value.ID;
+                    dbCommandProgramSchedule.Parameters["@date1"].Value = windowStart.ToString(MYSQL_DATETIME_FORMAT);
+                    dbCommandProgramSchedule.Parameters["@date2"].Value = windowEnd.ToString(MYSQL_DATETIME_FORMAT);
+                    using (MySqlDataReader readerProgram = dbCommandProgramSchedule.ExecuteReader())
                     {
                         while (readerProgram.Read())
                         {
@@ -1930,9 +1930,9 @@ namespace Chameleon_Branding_Player
                             tempProgramTags.Add(show.programID, new Dictionary<string, DynamicTag>());
 
                             // Get the program tags from program table
-                            dbCommandPrograms2.Parameters["@id"].Value = show.programID;
+                            dbCommandProgram.Parameters["@id"].Value = show.programID;
 
-                            using (MySqlDataReader readerProgram = dbCommandPrograms2.ExecuteReader())
+                            using (MySqlDataReader readerProgram = dbCommandProgram.ExecuteReader())
                             {
                                 if (readerProgram.Read())
                                 {
@@ -1989,9 +1989,9 @@ namespace Chameleon_Branding_Player
                             }
 
                             // Next, get the program tags from program_tag table
-                            dbCommandPrograms3.Parameters["@id"].Value = show.programID;
+                            dbCommandProgramTags.Parameters["@id"].Value = show.programID;
 
-                            using (MySqlDataReader readerTag = dbCommandPrograms3.ExecuteReader())
+                            using (MySqlDataReader readerTag = dbCommandProgramTags.ExecuteReader())
                             {
                                 while (readerTag.Read())
                                 {
@@ -2038,9 +2038,9 @@ namespace Chameleon_Branding_Player
                             tempEpisodeTags.Add(show.episodeID, new Dictionary<string, DynamicTag>());
 
                             // Get the episode tags from program_episode table
-                            dbCommandPrograms4.Parameters["@id"].Value = show.episodeID;
+                            dbCommandEpisode.Parameters["@id"].Value = show.episodeID;
 
-                            using (MySqlDataReader readerProgramEpisode = dbCommandPrograms4.ExecuteReader())
+                            using (MySqlDataReader readerProgramEpisode = dbCommandEpisode.ExecuteReader())
                             {
                                 if (readerProgramEpisode.Read())
                                 {
@@ -2088,9 +2088,9 @@ namespace Chameleon_Branding_Player
                             }
 
                             // Next, get the program episode tags from program_episode_tag table
-                            dbCommandPrograms5.Parameters["@id"].Value = show.episodeID;
+                            dbCommandEpisodeTags.Parameters["@id"].Value = show.episodeID;
 
-                            using (MySqlDataReader readerTag = dbCommandPrograms5.ExecuteReader())
+                            using (MySqlDataReader readerTag = dbCommandEpisodeTags.ExecuteReader())
                             {
                                 while (readerTag.Read())
                                 {
@@ -2128,11 +2128,11 @@ namespace Chameleon_Branding_Player
 
             // The commands are rebuilt on every call, so they are disposed here before the
             // connection closes.
-            dbCommandPrograms1.Dispose();
-            dbCommandPrograms2.Dispose();
-            dbCommandPrograms3.Dispose();
-            dbCommandPrograms4.Dispose();
-            dbCommandPrograms5.Dispose();
+            dbCommandProgramSchedule.Dispose();
+            dbCommandProgram.Dispose();
+            dbCommandProgramTags.Dispose();
+            dbCommandEpisode.Dispose();
+            dbCommandEpisodeTags.Dispose();
             DBDisconnectPrograms();
         }// END GetPrograms
 
@@ -2150,50 +2150,50 @@ namespace Chameleon_Branding_Player
             // The first half of the UNION gives assets flagged for all channels and the second
             // gives assets linked to this channel. Both halves are limited to the channel's hub or
             // to assets with no hub. UNION removes rows that are identical in both halves.
-            dbCommandAssets1 = new MySqlCommand("SELECT A.scene, N.name, N.description, N.tagTime, N.campaignID, N.isBug, N.countdownTo, N.ID, A.ID, N.queryID, N.expiry, A.format " +
+            dbCommandChannelAssets = new MySqlCommand("SELECT A.scene, N.name, N.description, N.tagTime, N.campaignID, N.isBug, N.countdownTo, N.ID, A.ID, N.queryID, N.expiry, A.format " +
                                                 "FROM asset A JOIN named_asset N ON A.ID=N.assetID WHERE allChannels=1 AND (N.hubID=@hubID OR N.hubID IS NULL) " +
                                                 "UNION SELECT A.scene, N.name, N.description, N.tagTime, N.campaignID, N.isBug, N.countdownTo, N.ID, A.ID, N.queryID, N.expiry, A.format " +
                                                 "FROM asset A JOIN named_asset N ON A.ID=N.assetID JOIN named_asset_channel C ON N.ID = C.namedAssetID WHERE C.channelID=@channelID AND (N.hubID=@hubID OR N.hubID IS NULL)",
                                                 dbConnAssets);
-            dbCommandAssets1.Parameters.AddWithValue("@channelID", 0);
-            dbCommandAssets1.Parameters.AddWithValue("@hubID", 0);
-            dbCommandAssets1.Prepare();
+            dbCommandChannelAssets.Parameters.AddWithValue("@channelID", 0);
+            dbCommandChannelAssets.Parameters.AddWithValue("@hubID", 0);
+            dbCommandChannelAssets.Prepare();
 
-            dbCommandAssets2 = new MySqlCommand("SELECT A.name, S.start, S.end, S.reconkey " +
+            dbCommandBugSchedule = new MySqlCommand("SELECT A.name, S.start, S.end, S.reconkey " +
                                                 "FROM named_asset_schedule S JOIN named_asset A ON S.namedAssetID=A.ID WHERE A.isBug=1 AND S.channelID=@channelID AND (S.`end` > @date1 AND S.`start` < @date2)",
                                                 dbConnAssets);
-            dbCommandAssets2.Parameters.AddWithValue("@channelID", 0);
-            dbCommandAssets2.Parameters.AddWithValue("@date1", string.Empty);
-            dbCommandAssets2.Parameters.AddWithValue("@date2", string.Empty);
-            dbCommandAssets2.Prepare();
+            dbCommandBugSchedule.Parameters.AddWithValue("@channelID", 0);
+            dbCommandBugSchedule.Parameters.AddWithValue("@date1", string.Empty);
+            dbCommandBugSchedule.Parameters.AddWithValue("@date2", string.Empty);
+            dbCommandBugSchedule.Prepare();
 
-            dbCommandAssets3 = new MySqlCommand("SELECT A.name, S.start, S.reconkey " +
+            dbCommandSnipeSchedule = new MySqlCommand("SELECT A.name, S.start, S.reconkey " +
                                                 "FROM named_asset_schedule S JOIN named_asset A ON S.namedAssetID=A.ID WHERE A.isBug=0 AND S.channelID=@channelID AND S.`start` > @date1 AND S.`start` < @date2",
                                                 dbConnAssets);
-            dbCommandAssets3.Parameters.AddWithValue("@channelID", 0);
-            dbCommandAssets3.Parameters.AddWithValue("@date1", string.Empty);
-            dbCommandAssets3.Parameters.AddWithValue("@date2", string.Empty);
-            dbCommandAssets3.Prepare();
+            dbCommandSnipeSchedule.Parameters.AddWithValue("@channelID", 0);
+            dbCommandSnipeSchedule.Parameters.AddWithValue("@date1", string.Empty);
+            dbCommandSnipeSchedule.Parameters.AddWithValue("@date2", string.Empty);
+            dbCommandSnipeSchedule.Prepare();
 
-            dbCommandAssets4 = new MySqlCommand("SELECT * FROM named_asset_tag WHERE namedID=@id", dbConnAssets);
-            dbCommandAssets4.Parameters.AddWithValue("@id", 0);
-            dbCommandAssets4.Prepare();
+            dbCommandExplicitTags = new MySqlCommand("SELECT * FROM named_asset_tag WHERE namedID=@id", dbConnAssets);
+            dbCommandExplicitTags.Parameters.AddWithValue("@id", 0);
+            dbCommandExplicitTags.Prepare();
 
-            dbCommandAssets5 = new MySqlCommand("SELECT `key`, `type` FROM asset_tag WHERE assetID=@id AND isImplicit=1", dbConnAssets);
-            dbCommandAssets5.Parameters.AddWithValue("@id", 0);
-            dbCommandAssets5.Prepare();
+            dbCommandImplicitTags = new MySqlCommand("SELECT `key`, `type` FROM asset_tag WHERE assetID=@id AND isImplicit=1", dbConnAssets);
+            dbCommandImplicitTags.Parameters.AddWithValue("@id", 0);
+            dbCommandImplicitTags.Prepare();
 
-            dbCommandAssets6 = new MySqlCommand("SELECT * FROM channel_tag WHERE channelID=@id", dbConnAssets);
-            dbCommandAssets6.Parameters.AddWithValue("@id", 0);
-            dbCommandAssets6.Prepare();
+            dbCommandChannelTags = new MySqlCommand("SELECT * FROM channel_tag WHERE channelID=@id", dbConnAssets);
+            dbCommandChannelTags.Parameters.AddWithValue("@id", 0);
+            dbCommandChannelTags.Prepare();
 
             // Only segments still running or upcoming at channel local time are read, ordered by
             // start, at most ten. The @now value given at Prepare is a placeholder; each channel
             // overwrites it.
-            dbCommandAssets7 = new MySqlCommand("SELECT `start`,`end` FROM channel_segment_schedule WHERE channelID=@id AND `end` >= @now ORDER BY `start` limit 10", dbConnAssets);
-            dbCommandAssets7.Parameters.AddWithValue("@id", 0);
-            dbCommandAssets7.Parameters.AddWithValue("@now", DateTime.Now);
-            dbCommandAssets7.Prepare();
+            dbCommandSegments = new MySqlCommand("SELECT `start`,`end` FROM channel_segment_schedule WHERE channelID=@id AND `end` >= @now ORDER BY `start` limit 10", dbConnAssets);
+            dbCommandSegments.Parameters.AddWithValue("@id", 0);
+            dbCommandSegments.Parameters.AddWithValue("@now", DateTime.Now);
+            dbCommandSegments.Prepare();
 
             // start a new data store; the last one may be the live one that the UI thread reads
             tempAssets = new Dictionary<string, Dictionary<string, Asset>>();
@@ -2214,12 +2214,12 @@ namespace Chameleon_Branding_Player
                 // read in the segment segment for this channel
                 try
                 {
-                    dbCommandAssets7.Parameters["@id"].Value = keyValuePair.Value.ID;
+                    dbCommandSegments.Parameters["@id"].Value = keyValuePair.Value.ID;
                     // Segment times in the table are compared in the channel's local time, not the
                     // machine's.
-                    dbCommandAssets7.Parameters["@now"].Value = channelNow;   // This is the local time the player needs
+                    dbCommandSegments.Parameters["@now"].Value = channelNow;   // This is the local time the player needs
 
-                    using (MySqlDataReader readerSegment = dbCommandAssets7.ExecuteReader())
+                    using (MySqlDataReader readerSegment = dbCommandSegments.ExecuteReader())
                     {
                         while (readerSegment.Read())
                         {
@@ -2242,9 +2242,9 @@ namespace Chameleon_Branding_Player
                 {
                     try
                     {
-                        dbCommandAssets6.Parameters["@id"].Value = keyValuePair.Value.ID;
+                        dbCommandChannelTags.Parameters["@id"].Value = keyValuePair.Value.ID;
 
-                        using (MySqlDataReader readerTag = dbCommandAssets6.ExecuteReader())
+                        using (MySqlDataReader readerTag = dbCommandChannelTags.ExecuteReader())
                         {
                             while (readerTag.Read())
                             {
@@ -2289,12 +2289,12 @@ namespace Chameleon_Branding_Player
                     // add a dictionary for this set
                     tempAssets.Add(keyValuePair.Key, new Dictionary<string, Asset>());
 
-                    dbCommandAssets1.Parameters["@channelID"].Value = keyValuePair.Value.ID;
+                    dbCommandChannelAssets.Parameters["@channelID"].Value = keyValuePair.Value.ID;
                     // A null hubID is sent as 0. Either way, assets with a null hub are included
                     // for every channel.
-                    dbCommandAssets1.Parameters["@hubID"].Value = keyValuePair.Value.hubID == null ? 0 : keyValuePair.Value.hubID;
+                    dbCommandChannelAssets.Parameters["@hubID"].Value = keyValuePair.Value.hubID == null ? 0 : keyValuePair.Value.hubID;
 
-                    using (MySqlDataReader readerAsset = dbCommandAssets1.ExecuteReader())
+                    using (MySqlDataReader readerAsset = dbCommandChannelAssets.ExecuteReader())
                     {
                         while (readerAsset.Read())
                         {
@@ -2346,9 +2346,9 @@ namespace Chameleon_Branding_Player
                     foreach (Asset asset in tempAssets[keyValuePair.Key].Values)
                     {
                         // read in the explicit tags for this asset -------------------------
-                        dbCommandAssets4.Parameters["@id"].Value = asset.namedAssetID;
+                        dbCommandExplicitTags.Parameters["@id"].Value = asset.namedAssetID;
 
-                        using (MySqlDataReader readerTag = dbCommandAssets4.ExecuteReader())
+                        using (MySqlDataReader readerTag = dbCommandExplicitTags.ExecuteReader())
                         {
                             while (readerTag.Read())
                             {
@@ -2384,9 +2384,9 @@ namespace Chameleon_Branding_Player
 
 
                         // read in the implicit tags for this asset, and insert or replace in the explicit tags following precedence rules
-                        dbCommandAssets5.Parameters["@id"].Value = asset.assetID;
+                        dbCommandImplicitTags.Parameters["@id"].Value = asset.assetID;
 
-                        using (MySqlDataReader readerTag = dbCommandAssets5.ExecuteReader())
+                        using (MySqlDataReader readerTag = dbCommandImplicitTags.ExecuteReader())
                         {
                             while (readerTag.Read())
                             {
@@ -2421,15 +2421,15 @@ namespace Chameleon_Branding_Player
 
                 try
                 {
-                    dbCommandAssets2.Parameters["@channelID"].Value = keyValuePair.Value.ID;
+                    dbCommandBugSchedule.Parameters["@channelID"].Value = keyValuePair.Value.ID;
                     // Bugs are read if they overlap the next six minutes of channel time. Example
                     // at channel time 10:00:00: end after 10:00:00 and start before 10:06:00. A
                     // bug that started earlier and is still running is included.
-                    dbCommandAssets2.Parameters["@date1"].Value = DateTime.Now.AddMinutes(keyValuePair.Value.timeAdjust + tzDiff).ToString(MYSQL_DATETIME_FORMAT);                                              // start value is earlier than now
-                    dbCommandAssets2.Parameters["@date2"].Value = DateTime.Now.AddMinutes(keyValuePair.Value.timeAdjust + tzDiff + 6).ToString(MYSQL_DATETIME_FORMAT);                                         // add 6 min since assets cannot be longer than 5 mins
+                    dbCommandBugSchedule.Parameters["@date1"].Value = DateTime.Now.AddMinutes(keyValuePair.Value.timeAdjust + tzDiff).ToString(MYSQL_DATETIME_FORMAT);                                              // start value is earlier than now
+                    dbCommandBugSchedule.Parameters["@date2"].Value = DateTime.Now.AddMinutes(keyValuePair.Value.timeAdjust + tzDiff + 6).ToString(MYSQL_DATETIME_FORMAT);                                         // add 6 min since assets cannot be longer than 5 mins
 
                     // read bugs
-                    using (MySqlDataReader readerBug = dbCommandAssets2.ExecuteReader())
+                    using (MySqlDataReader readerBug = dbCommandBugSchedule.ExecuteReader())
                     {
                         while (readerBug.Read())
                         {
@@ -2447,14 +2447,14 @@ namespace Chameleon_Branding_Player
                     }
 
                     // read snipes
-                    dbCommandAssets3.Parameters["@channelID"].Value = keyValuePair.Value.ID;
+                    dbCommandSnipeSchedule.Parameters["@channelID"].Value = keyValuePair.Value.ID;
                     // Snipes are read only if their start falls strictly between channel now and
                     // now plus six minutes. A snipe starting exactly at now is not picked up by
                     // this read.
-                    dbCommandAssets3.Parameters["@date1"].Value = DateTime.Now.AddMinutes(keyValuePair.Value.timeAdjust + tzDiff).ToString(MYSQL_DATETIME_FORMAT);                                              // start value is earlier than now
-                    dbCommandAssets3.Parameters["@date2"].Value = DateTime.Now.AddMinutes(keyValuePair.Value.timeAdjust + tzDiff + 6).ToString(MYSQL_DATETIME_FORMAT);                                         // add 6 min since assets cannot be longer than 5 mins
+                    dbCommandSnipeSchedule.Parameters["@date1"].Value = DateTime.Now.AddMinutes(keyValuePair.Value.timeAdjust + tzDiff).ToString(MYSQL_DATETIME_FORMAT);                                              // start value is earlier than now
+                    dbCommandSnipeSchedule.Parameters["@date2"].Value = DateTime.Now.AddMinutes(keyValuePair.Value.timeAdjust + tzDiff + 6).ToString(MYSQL_DATETIME_FORMAT);                                         // add 6 min since assets cannot be longer than 5 mins
 
-                    using (MySqlDataReader readerSnipe = dbCommandAssets3.ExecuteReader())
+                    using (MySqlDataReader readerSnipe = dbCommandSnipeSchedule.ExecuteReader())
                     {
                         while (readerSnipe.Read())
                         {
@@ -2473,13 +2473,13 @@ namespace Chameleon_Branding_Player
                 catch (Exception ex) { ErrorLog.Log(ErrorLogType.Error, "GetAssets(): " + ex.Message); }
             }// END FOR EACH CHANNEL
 
-            dbCommandAssets1.Dispose();
-            dbCommandAssets2.Dispose();
-            dbCommandAssets3.Dispose();
-            dbCommandAssets4.Dispose();
-            dbCommandAssets5.Dispose();
-            dbCommandAssets6.Dispose();
-            dbCommandAssets7.Dispose();
+            dbCommandChannelAssets.Dispose();
+            dbCommandBugSchedule.Dispose();
+            dbCommandSnipeSchedule.Dispose();
+            dbCommandExplicitTags.Dispose();
+            dbCommandImplicitTags.Dispose();
+            dbCommandChannelTags.Dispose();
+            dbCommandSegments.Dispose();
             DBDisconnectAssets();
         }// END GetAssets
     }
